@@ -15,13 +15,14 @@ namespace elteMex
     /// </summary>
     public partial class dbInterface
     {
-        // Each table with its columns; modifyDatabase creates what is missing.
+        // Each table with its columns; modifyDatabase creates what is missing. feedFormatID is text
+        // because Form1 selects the data format by the text of the connection's value.
         private static readonly string[][] schema = new string[][]
         {
             new string[] { "tbl_argos", "argosConnection TEXT" },
-            new string[] { "tbl_feedFormat", "feedFormatID INTEGER", "feedFormat TEXT" },
+            new string[] { "tbl_feedFormat", "feedFormatID TEXT", "feedFormat TEXT" },
             new string[] { "tbl_connection", "connectionID TEXT", "name TEXT", "programNumber TEXT", "password TEXT",
-                "username TEXT", "createDate TEXT COLLATE ARGOSDATE", "feedFormatID INTEGER", "lastConnectionDate TEXT COLLATE ARGOSDATE" },
+                "username TEXT", "createDate TEXT COLLATE ARGOSDATE", "feedFormatID TEXT", "lastConnectionDate TEXT COLLATE ARGOSDATE" },
             new string[] { "tbl_beacon", "beaconID TEXT", "connectionID TEXT", "beaconReference TEXT" },
             new string[] { "tbl_doppler", "dopplerEntryID TEXT", "beaconID TEXT", "entryDate TEXT COLLATE ARGOSDATE", "lat DOUBLE",
                 "lon DOUBLE", "locQualityIdx TEXT", "locAccuracy TEXT", "satelliteRef TEXT", "altitudeKM TEXT",

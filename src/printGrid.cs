@@ -48,6 +48,15 @@ namespace elteMex
             doc.BeginPrint += delegate { _rowIndex = 0; };
             doc.PrintPage += delegate(object sender, PrintPageEventArgs e)
             {
+                if (Type.GetType("Mono.Runtime") != null && !doc.PrintController.IsPreview)
+                {
+                    // Mono's printer places and sizes text in points but lines in the page unit;
+                    // points scaled to 1/100 inch make both agree with the margins. The same
+                    // Graphics comes back for each page, so the scale is set, not added.
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    e.Graphics.ResetTransform();
+                    e.Graphics.ScaleTransform(0.72f, 0.72f);
+                }
                 e.HasMorePages = printPage(e.Graphics, e.MarginBounds);
             };
             return doc;
@@ -70,7 +79,7 @@ namespace elteMex
                 format.Trimming = StringTrimming.EllipsisCharacter;
                 float y = bounds.Top;
                 g.DrawString(pageHeading, headingFont, Brushes.Black, bounds.Left, y);
-                y += headingFont.GetHeight(g) * 1.5f;
+                y += lineHeightOf(headingFont) * 1.5f;
 
                 string[] headers = new string[columns.Count];
                 for (int i = 0; i < columns.Count; i++)
@@ -81,7 +90,7 @@ namespace elteMex
                 g.DrawLine(Pens.Black, bounds.Left, y, bounds.Right, y);
                 y += 2;
 
-                float lineHeight = _grid.Font.GetHeight(g) + 4;
+                float lineHeight = lineHeightOf(_grid.Font);
                 while (_rowIndex < _grid.Rows.Count)
                 {
                     DataGridViewRow row = _grid.Rows[_rowIndex];
@@ -161,10 +170,19 @@ namespace elteMex
             return widths;
         }
 
+        /// <summary>
+        /// A line's height in 1/100 inch, the unit of print pages; taken from the font so
+        /// preview and printer lay out the same pages.
+        /// </summary>
+        private static float lineHeightOf(Font font)
+        {
+            return font.GetHeight(100) + 4;
+        }
+
         private static float drawLine(Graphics g, Font font, StringFormat format, string[] texts,
             float[] widths, float x, float y)
         {
-            float height = font.GetHeight(g) + 4;
+            float height = lineHeightOf(font);
             for (int i = 0; i < texts.Length; i++)
             {
                 g.DrawString(texts[i], font, Brushes.Black, new RectangleF(x, y + 2, widths[i], height), format);
