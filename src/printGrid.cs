@@ -35,6 +35,18 @@ namespace elteMex
             using (PrintPreviewDialog preview = new PrintPreviewDialog())
             {
                 preview.Document = doc;
+                // Mono's preview toolbar leaves its Print button (the first) to the caller.
+                foreach (Control control in preview.Controls)
+                {
+                    ToolBar bar = control as ToolBar;
+                    if (bar == null) continue;
+                    bar.ButtonClick += delegate(object sender, ToolBarButtonClickEventArgs e)
+                    {
+                        if (e.Button != bar.Buttons[0]) return;
+                        doc.PrintController = new StandardPrintController();
+                        doc.Print();
+                    };
+                }
                 preview.ShowDialog();
             }
         }
