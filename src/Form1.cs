@@ -511,7 +511,7 @@ namespace elteMex
         {
             if (this.telnetLogFilePath.Length > 0)
             {
-                Process.Start(this.telnetLogFilePath.ToString());
+                openDocument(this.telnetLogFilePath.ToString());
             }
         }
 
@@ -2405,7 +2405,19 @@ namespace elteMex
 
         private void helpDocumentToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(Application.StartupPath + "\\UserGuide.pdf");
+            openDocument(Application.StartupPath + "\\UserGuide.pdf");
+        }
+
+        /// <summary>
+        /// Opens a document in its viewer. Mono's Process.Start refuses a document ("Access denied"),
+        /// so under Mono the path goes to xdg-open, with backslashes as slashes.
+        /// </summary>
+        private static void openDocument(string path)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+                Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
+            else
+                Process.Start(path);
         }
 
         private void createBackupDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
