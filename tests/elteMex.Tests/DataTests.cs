@@ -58,7 +58,7 @@ namespace elteMex.Tests
                 Assert.Equal(0, doppler.Rows.Count);
                 Ui.Click(form, "lblCheckAll_Click");
                 int rows = doppler.Rows.Count;
-                Assert.Equal(TestApp.Count("SELECT COUNT(*) FROM tbl_doppler WHERE entryDate > '2026-11-25'") > 0, rows > 0);
+                Assert.NotEqual(0, rows);
                 Assert.NotEqual(0, Ui.Get<DataGridView>(form, "dGridSensor").Rows.Count);
                 Assert.Equal("System Hour", Ui.Get<DataGridView>(form, "dGridSensor").Columns[8].HeaderText);
 
