@@ -24,14 +24,21 @@ namespace elteMex
         /// </summary>
         public void Export2CSV(DataGridView grid, string defaultName, bool isEnglish)
         {
-            SaveFileDialog dlg = new SaveFileDialog();
-            dlg.Filter = isEnglish ? "CSV file|*.csv" : "Text file|*.txt";
-            dlg.FileName = defaultName + (isEnglish ? ".csv" : ".txt");
-            dlg.Title = "Save a Text File";
-            dlg.OverwritePrompt = true;
-            if (dlg.ShowDialog() != DialogResult.OK) return;
+            string fileName = askFileName(isEnglish ? "CSV file|*.csv" : "Text file|*.txt", defaultName + (isEnglish ? ".csv" : ".txt"), "Save a Text File");
+            if (fileName == null) return;
 
-            writeCSV(grid, dlg.FileName, isEnglish ? "," : CultureInfo.CurrentCulture.TextInfo.ListSeparator);
+            writeCSV(grid, fileName, isEnglish ? "," : CultureInfo.CurrentCulture.TextInfo.ListSeparator);
+        }
+
+        // The file chosen in a save dialog, or null when it is cancelled.
+        private static string askFileName(string filter, string defaultName, string title)
+        {
+            SaveFileDialog dlg = new SaveFileDialog();
+            dlg.Filter = filter;
+            dlg.FileName = defaultName;
+            dlg.Title = title;
+            dlg.OverwritePrompt = true;
+            return dlg.ShowDialog() == DialogResult.OK ? dlg.FileName : null;
         }
 
         internal static void writeCSV(DataGridView grid, string fileName, string separator)
@@ -215,14 +222,10 @@ namespace elteMex
 
         private void exportKML(string defaultName, string name, DataTable fixes, string label, bool lines, string colour)
         {
-            SaveFileDialog dlg = new SaveFileDialog();
-            dlg.Filter = "KML file|*.kml";
-            dlg.FileName = defaultName;
-            dlg.Title = "Save a KML File";
-            dlg.OverwritePrompt = true;
-            if (dlg.ShowDialog() != DialogResult.OK) return;
+            string fileName = askFileName("KML file|*.kml", defaultName, "Save a KML File");
+            if (fileName == null) return;
 
-            writeKML(dlg.FileName, name, fixes, label, lines, colour);
+            writeKML(fileName, name, fixes, label, lines, colour);
         }
 
         /// <summary>
@@ -317,14 +320,10 @@ namespace elteMex
 
         private void exportSHP(string defaultName, DataTable fixes)
         {
-            SaveFileDialog dlg = new SaveFileDialog();
-            dlg.Filter = "Shapefile|*.shp";
-            dlg.FileName = defaultName;
-            dlg.Title = "Save a Shapefile";
-            dlg.OverwritePrompt = true;
-            if (dlg.ShowDialog() != DialogResult.OK) return;
+            string fileName = askFileName("Shapefile|*.shp", defaultName, "Save a Shapefile");
+            if (fileName == null) return;
 
-            writeSHP(dlg.FileName, fixes);
+            writeSHP(fileName, fixes);
         }
 
         /// <summary>
