@@ -767,6 +767,7 @@ namespace elteMex
             this.btnCancelTelnet.TabIndex = 9;
             this.btnCancelTelnet.Text = "Cancel";
             this.btnCancelTelnet.UseVisualStyleBackColor = true;
+            this.btnCancelTelnet.Click += new System.EventHandler(this.btnCancelTelnet_Click);
             // 
             // btnStartTelnet
             // 
@@ -881,6 +882,7 @@ namespace elteMex
             this.dGridDoppler.Size = new System.Drawing.Size(628, 413);
             this.dGridDoppler.TabIndex = 7;
             this.dGridDoppler.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dGridDoppler_CellFormatting);
+            this.dGridDoppler.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dGridDoppler_MouseDown);
             // 
             // rtclkMnuDop
             // 
@@ -1052,6 +1054,7 @@ namespace elteMex
             this.dGridGPS.Size = new System.Drawing.Size(628, 413);
             this.dGridGPS.TabIndex = 9;
             this.dGridGPS.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dGridGPS_CellFormatting);
+            this.dGridGPS.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dGridGPS_MouseDown);
             // 
             // rtclkMenuGPS
             // 
@@ -1201,6 +1204,7 @@ namespace elteMex
             this.dGridSensor.Size = new System.Drawing.Size(628, 413);
             this.dGridSensor.TabIndex = 11;
             this.dGridSensor.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dGridSensor_CellFormatting);
+            this.dGridSensor.MouseDown += new System.Windows.Forms.MouseEventHandler(this.dGridSensor_MouseDown);
             // 
             // rtclkMenuSens
             // 

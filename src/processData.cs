@@ -999,8 +999,8 @@ namespace elteMex
                         if (bMsg31.GPS_1.CheckSumValid
                             && DateTime.Compare(compareDate, Convert.ToDateTime(bMsg31.GPS_1.TOM_DateTime)) >= 0)
                         {
-                            if (decimal.TryParse(bMsg31.GPS_1.Latitude, out lat) &&
-                                decimal.TryParse(bMsg31.GPS_1.Longitude, out lon))
+                            if (decimal.TryParse(bMsg31.GPS_1.Latitude, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out lat) &&
+                                decimal.TryParse(bMsg31.GPS_1.Longitude, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out lon))
                             {
                                 // Coordinates outside plus or minus 90 and 180 degrees are
                                 // rejected.
@@ -1025,8 +1025,8 @@ namespace elteMex
                         if (bMsg31.GPS_2.CheckSumValid
                             && DateTime.Compare(compareDate, Convert.ToDateTime(bMsg31.GPS_2.TOM_DateTime)) >= 0)
                         {
-                            if (decimal.TryParse(bMsg31.GPS_2.Latitude, out lat) &&
-                                decimal.TryParse(bMsg31.GPS_2.Longitude, out lon))
+                            if (decimal.TryParse(bMsg31.GPS_2.Latitude, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out lat) &&
+                                decimal.TryParse(bMsg31.GPS_2.Longitude, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out lon))
                             {
                                 if (lat >= -90 && lat <= 90 &&
                                     lon >= -180 && lon <= 180)
@@ -1046,8 +1046,8 @@ namespace elteMex
                 }
                 else if (bMsg31.messageType == "GPS_Altitude" && bMsg31.GPSCheckSumValid)
                 {
-                    if (decimal.TryParse(bMsg31.GPSLatitude_prime, out lat) &&
-                                decimal.TryParse(bMsg31.GPSLongitude_prime, out lon))
+                    if (decimal.TryParse(bMsg31.GPSLatitude_prime, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out lat) &&
+                                decimal.TryParse(bMsg31.GPSLongitude_prime, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out lon))
                     {
                         if (lat >= -90 && lat <= 90 &&
                             lon >= -180 && lon <= 180)

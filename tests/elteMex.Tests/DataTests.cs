@@ -11,12 +11,12 @@ namespace elteMex.Tests
     {
         const string fixes = "SELECT (SELECT COUNT(*) FROM tbl_beacon) || '/' || (SELECT COUNT(*) FROM tbl_doppler) || '/' || (SELECT COUNT(*) FROM tbl_gpsFix) || '/' || (SELECT COUNT(*) FROM tbl_sensorData)";
 
-        static Form1 loaded(TestApp app)
+        static Form1 loaded(TestApp app, string[] lines = null)
         {
             // The sample's last day moved to yesterday, so the grids' default dates take it in.
             int days = (DateTime.UtcNow.Date.AddDays(-1) - new DateTime(2026, 12, 13)).Days;
             string file = Path.Combine(app.Dir, "sample.ds");
-            File.WriteAllLines(file, TestApp.Sample(days));
+            File.WriteAllLines(file, lines ?? TestApp.Sample(days).ToArray());
             TestApp.AddConnection("12345");
 
             var form = new Form1();
@@ -45,6 +45,34 @@ namespace elteMex.Tests
 
                 Ui.Answering(DialogResult.OK, () => Ui.Click(form, "btnLoadData_Click"));
                 Assert.Equal(counts, Form1._dbInt.buildDataTable(fixes).Rows[0][0].ToString());
+            }
+        }
+
+        [Fact]
+        public void GpsFixOfAThirtyOneByteMessageIsStoredUnderACommaCulture()
+        {
+            using (var app = new TestApp())
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    using (loaded(app, new[] {
+                        "12345 222   2 31 G G 2026-12-10 09:12:44   47.6201  237.6420  0.000 401680130",
+                        "      2026-12-10 09:12:44  1   9A 2C ED 54 64 07 44 29",
+                        "                               6B 1A 6C 68 2D 5A 03 E0",
+                        "                               6B 1A 6C 68 00 02 53 50",
+                        "                               00 00 21 34 81 00 00" }))
+                    {
+                        var row = Form1._dbInt.buildDataTable("SELECT lat, lon FROM tbl_gpsFix").Rows;
+                        Assert.Single(row);
+                        Assert.Equal(47.6201m, Convert.ToDecimal(row[0][0]));
+                        Assert.Equal(-122.358m, Convert.ToDecimal(row[0][1]));
+                    }
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+                }
             }
         }
 

@@ -69,6 +69,30 @@ namespace elteMex.Tests
             }
         }
 
+        [Fact]
+        public void CancelClosesAnOpenDownload()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            using (var app = new TestApp())
+            using (var form = new Form1())
+            using (var socket = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp))
+            try
+            {
+                form.Show();
+                socket.Connect((System.Net.IPEndPoint)listener.LocalEndpoint);
+                listener.AcceptSocket();
+                Ui.Set(form, "s", socket);
+                Ui.Get<Button>(form, "btnCancelTelnet").PerformClick();
+                Assert.False(socket.Connected);
+                Assert.Contains("Telnet Session Cancelled", Ui.Get<TextBox>(form, "tbTelnetDisplay").Text);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
         static void prepare(Form1 form, string password)
         {
             TreeView tree = Ui.Get<TreeView>(form, "treeConnections");
