@@ -350,9 +350,9 @@ namespace elteMex
                 // Filtered lines are written to a temporary file and read back. l_fileLines and
                 // the display text come only from lines that passed the filter.
                 createLogFile clf = new createLogFile("loadData", "tmp");
+                StreamReader strrdr = new StreamReader(tbFileWithPath.Text);
                 System.IO.StreamWriter sw = new System.IO.StreamWriter(clf.fileNameWithPath, false);
                 string line = String.Empty;
-                StreamReader strrdr = new StreamReader(tbFileWithPath.Text);
 
                 try
                 {
@@ -374,7 +374,13 @@ namespace elteMex
                     }
                     while (!(strrdr.Peek() == -1));
                 }
-                catch { }
+                catch
+                {
+                    // An empty file or a read error closes the temporary file and goes to the
+                    // error message below instead of processing what was read.
+                    sw.Close();
+                    throw;
+                }
                 finally
                 {
                     strrdr.Close();
@@ -762,7 +768,7 @@ namespace elteMex
                         + ",'" + tbProgramNum.Text.Replace("'", "''") + "'"
                         + ",'" + tbPassword.Text.Replace("'", "''") + "'"
                         + ",'" + tbUsername.Text.Replace("'", "''") + "'"
-                        + ",'" + new DateTime() + "'"
+                        + ",'" + DateTime.Now + "'"
                         + "," + cmboDataFormat.SelectedValue + ")";
                 }
                 else
@@ -1754,7 +1760,7 @@ namespace elteMex
         {
             StringBuilder sb = new StringBuilder();
 
-            if (formatting.Value != null | formatting.Value.ToString().Trim() != "")
+            if (formatting.Value != null && formatting.Value.ToString().Trim() != "")
             {
                 switch (formatting.Value.ToString().Length)
                 {
@@ -2046,6 +2052,7 @@ namespace elteMex
             IPHostEntry ipHostInfo;
             string replyText = string.Empty;
             LinkedList<string> recentMsg = new LinkedList<string>();
+            System.IO.StreamWriter sw = null;
             try
             {
                 ipHostInfo = Dns.GetHostEntry(_serverName);
@@ -2063,10 +2070,9 @@ namespace elteMex
                 //Make a connection
                 if (s.IsBound == false)
                 {
-                    // The endpoint is built only the first time, from the first address DNS
-                    // returns on port 23. Later sessions reuse it even if a different server is
-                    // chosen in the combo box.
-                    if (iep == null) iep = new IPEndPoint(ipAddr[0], port);
+                    // The endpoint is built for each session, from the first address DNS
+                    // returns for the chosen server, on port 23.
+                    iep = new IPEndPoint(ipAddr[0], port);
 
                 }
 
@@ -2087,7 +2093,7 @@ namespace elteMex
 
                         recentMsg.AddLast(tbTelnetDisplay.Text);
 
-                        System.IO.StreamWriter sw = new System.IO.StreamWriter(_sDataStorageLocation, false);
+                        sw = new System.IO.StreamWriter(_sDataStorageLocation, false);
 
                         while (bytesRec > 0)
                         {
@@ -2163,6 +2169,9 @@ namespace elteMex
                 }
                 catch (Exception e)
                 {
+                    // A session that breaks off closes the capture file and the socket.
+                    if (sw != null) sw.Close();
+                    s.Close();
                     throw new Exception("Error: " + e.Message);
                 }
             }
@@ -2187,7 +2196,7 @@ namespace elteMex
             try
             {
                 string lineText = string.Empty;
-                StreamReader strrdr;
+                StreamReader strrdr = null;
                 try
                 {
                     strrdr = new StreamReader(_sDataStorageLocation);
@@ -2214,8 +2223,12 @@ namespace elteMex
 
                     strrdr.Close();
                 }
-                catch
+                catch (Exception e)
                 {
+                    // An empty or unreadable capture file is reported, closed and not processed.
+                    if (strrdr != null) strrdr.Close();
+                    MessageBox.Show("Telnet Data File Error:  " + e.Message, "processTelnetData Application Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
 
                 processData pdb = new processData(ref l_elteMexData, _dbInt, _selectedConnectionID);
@@ -2291,7 +2304,7 @@ namespace elteMex
             {
                 if (_s.Length > 3)
                 {
-                    if (_s.Substring(_s.Length - 4, 4) != "\r\n") _s = _s + "\r\n";
+                    if (_s.Substring(_s.Length - 2, 2) != "\r\n") _s = _s + "\r\n";
                 }
                 else
                 {
@@ -2328,7 +2341,7 @@ namespace elteMex
             {
                 if (_s.Length > 3)
                 {
-                    if (_s.Substring(_s.Length - 4, 4) != "\r\n") _s = _s + "\r\n";
+                    if (_s.Substring(_s.Length - 2, 2) != "\r\n") _s = _s + "\r\n";
                 }
                 else
                 {
@@ -2430,7 +2443,7 @@ namespace elteMex
             if (_with3.ShowDialog() == DialogResult.OK)
             {
                 // The current database file is copied as it stands on disk.
-                System.IO.File.Copy(_dbInt.databasePath(), _with3.FileName);
+                System.IO.File.Copy(_dbInt.databasePath(), _with3.FileName, true);
             }
         }
 

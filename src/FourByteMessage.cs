@@ -61,12 +61,11 @@ namespace elteMex
         public string FourByteHexMsg
         {
             get { return sMessageToTranslate; }
-            // Unlike the constructors, the setter neither trims the value nor checks for null, so
-            // padded input fails the length test and is ignored.
+            // Like the constructors, the setter trims the value; null is taken as empty.
             set
             {
                 initVal();
-                sMessageToTranslate = value;
+                sMessageToTranslate = (value ?? "").Trim();
                 translate4ByteMsg(sMessageToTranslate);
             }
         }
@@ -251,11 +250,10 @@ namespace elteMex
                         try 
 						{ 
 							int iTempC = int.Parse(sHexByte_2, System.Globalization.NumberStyles.HexNumber);
-							// Values above 127 are treated as negative, but subtracting 255 rather
-							// than 256 puts them one degree high: 0xFF gives 0, and 0x80 gives
-							// -127.
+							// Values above 127 are two's complement negatives: 0xFF gives -1, and
+							// 0x80 gives -128.
 							if (iTempC > 127)
-								iTempC = iTempC - 255;
+								iTempC = iTempC - 256;
 						    dTempC = iTempC.ToString();
 						    // Fahrenheit = C × 1.8 + 32, so 25 °C gives 77.
 						    double dTempF_calc = Convert.ToDouble(iTempC) * 1.8 + 32.0;

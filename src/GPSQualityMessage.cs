@@ -108,12 +108,11 @@ namespace elteMex
                 // so any value 0x00 to 0xFF fits; non-hex input throws FormatException, caught
                 // below, leaving every field empty.
                 byte bGPSQualityMessage = Convert.ToByte(int.Parse(inVal, System.Globalization.NumberStyles.HexNumber).ToString());
-                // GetBits is unshown; the arguments are passed as (byte, count, start) by their
-                // look, so FOM reads as the upper four bits, satellite count one bit and the state
-                // eight bits, but check GetBits before relying on that layout.
+                // GetBits takes (byte, offset, count): FOM is the upper four bits, satellite count
+                // bits 1 to 3 and the state bit 0.
                 sFOM = MCL.GetBits(bGPSQualityMessage, 4, 4).ToString();
                 sSatCnt = MCL.GetBits(bGPSQualityMessage, 1, 3).ToString();
-                sGPSState = MCL.GetBits(bGPSQualityMessage, 8, 0).ToString();
+                sGPSState = MCL.GetBits(bGPSQualityMessage, 0, 1).ToString();
 
                 #region convert values to string
                 // Each description lookup has its own try so that one failing parse does not stop

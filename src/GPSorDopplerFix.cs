@@ -44,7 +44,7 @@ namespace elteMex
             {
                 // Runs of spaces and commas produce no empty fields, so a message like "a,  b"
                 // yields two fields.
-                this.sArrMsgToTranslate = fixMessage.Split(this.splitDelims, StringSplitOptions.RemoveEmptyEntries);
+                this.sArrMsgToTranslate = sMessageToTranslate.Split(this.splitDelims, StringSplitOptions.RemoveEmptyEntries);
                 if (sArrMsgToTranslate.Count() > 0)
                     translateMsg();
             }
@@ -191,15 +191,20 @@ namespace elteMex
         {
             MCL = new MessagesCommonLibrary();
             this.sMessageToTranslate = "";
+            this.sFixType = null;
             this.sProgramID = null;
             this.sPlatformID = null;
             this.sSatelliteID = null;
+            this.sSatelliteName = null;
             this.sLocClassAccuracy = null;
+            this.sLocClassAccuracyDescr = null;
             this.sDate = null;
             this.sTime = null;
             this.dtDateTime = null;
             this.dLat = 0;
             this.dLon = 0;
+            this.sLat = null;
+            this.sLon = null;
             this.dAltitudeInKM = null;
             this.iCalculatedFrequency = null;
         }

@@ -38,7 +38,7 @@ namespace elteMex
 
         public double HexToDecimalDegrees(string inVal)
         {
-            double dRetval = 0;
+            double dRetval = double.NaN;
             try
             {
                 // Parses as 24-bit two's complement; values above 8388608 are negative. Example:
@@ -58,7 +58,7 @@ namespace elteMex
             {
             }
 
-            // Returns 0 when the text is not hex or is null, which is also a valid coordinate.
+            // Returns NaN when the text is not hex or is null, so it is not taken for 0 degrees.
             return dRetval;
         }
 

@@ -188,32 +188,36 @@ namespace elteMex
             {
                 // CreateText overwrites, so two logs made in the same second with the same suffix
                 // keep only the last.
-                StreamWriter SW = System.IO.File.CreateText(appPath + FileName);
-                SW.WriteLine(FileContent);
-                SW.Close();
+                using (StreamWriter SW = System.IO.File.CreateText(appPath + FileName))
+                {
+                    SW.WriteLine(FileContent);
+                    SW.Close();
+                }
             }
             catch (Exception ex)
             {
                 throw new Exception(("Failure to create log [createLogFile ln 159]."),
-                    ex.InnerException);
+                    ex);
             }
         }
         private void dataFileFromListArr(string FileName, List<string> list_FileContent)
         {
             try
             {
-                StreamWriter SW = System.IO.File.CreateText(appPath + FileName);
-                // Each entry goes on its own line; an empty list still creates an empty file.
-                for (int i = 0; i < list_FileContent.Count; i++)
+                using (StreamWriter SW = System.IO.File.CreateText(appPath + FileName))
                 {
-                    SW.WriteLine(list_FileContent[i]);
+                    // Each entry goes on its own line; an empty list still creates an empty file.
+                    for (int i = 0; i < list_FileContent.Count; i++)
+                    {
+                        SW.WriteLine(list_FileContent[i]);
+                    }
+                    SW.Close();
                 }
-                SW.Close();
             }
             catch (Exception ex)
             {
                 throw new Exception(("Failure to create log [createLogFile ln 203]."),
-                    ex.InnerException);
+                    ex);
             }
         }
                 

@@ -56,6 +56,7 @@ namespace elteMex
             {
                 txtDbPath.Text = fb.SelectedPath;
             }
+            fb.Dispose();
         }
 
         private void txtDbPath_Click(object sender, EventArgs e)

@@ -182,8 +182,8 @@ namespace elteMex
             //determine if existing string conatains space delimited representations
             // of non decimal value.  Ex. AA vs. 170
             bool hasSpaceDelimited = false;
-            // This counter is not reset between lines, so after the first dated line every word of
-            // later lines passes the "> 3" test.
+            // The counter restarts at each dated line, so only the words from the fourth on are
+            // tested.
             int recDataHasByteSpacing = 0;
             j = 0;
             string sTrimmedString = "";
@@ -212,7 +212,7 @@ namespace elteMex
                         tempResults = tempResults.Substring(j + 1);
                         // The date word counts as word 1; the test below only looks at words after
                         // the third, where the message bytes start.
-                        recDataHasByteSpacing++;
+                        recDataHasByteSpacing = 1;
                         //start with the byte buffer ... the fourth byte ... starting w/ what would be
                         //th fourth char...  (which is position 3)
                         while ((j = tempResults.IndexOf(" ")) > 0)
@@ -334,10 +334,12 @@ namespace elteMex
 
 
             // The log files are written only when translation returns true; translateData returns
-            // false only when an exception escapes its outer try.
+            // false only when an exception escapes its outer try. An error left by the final
+            // inserts stays as the result instead of the success text.
             if (translateData(convertedWords))
             {
-                sResultMessage = "Translation complete successfully.";
+                if (string.IsNullOrEmpty(sResultMessage))
+                    sResultMessage = "Translation complete successfully.";
 
                 // create the log files
                 createLogFile cfd1 = new createLogFile(convertedWords, this.SelectedProgramNumber, dbInt, "hex");
@@ -1076,6 +1078,8 @@ namespace elteMex
                     sResultMessage = sResultMessage + "-or- potential invalid 31 Byte Message Type ";
 
                     hexLogResultsList.Add(sResultMessage);
+                    // Logged here once, so it is not logged again after the line.
+                    sResultMessage = "";
                 }
 
             }
@@ -1097,8 +1101,8 @@ namespace elteMex
             var sortedGPSRecords = from g in listGPSFixes
                                    orderby g.PttGUID ascending, g.TOM_DateTime ascending
                                    select g;
-            // compareMsg is never reassigned in the loop, so only the database check in gpsExists
-            // blocks duplicates here.
+            // compareMsg holds the last record handled, so a repeat of it in the batch is skipped
+            // before the database check in gpsExists.
             GPSMessage compareMsg = new GPSMessage();
             foreach (GPSMessage GPSMsg in sortedGPSRecords)
             {
@@ -1115,6 +1119,7 @@ namespace elteMex
                         {
                             recordGPSFix(GPSMsg);
                         }
+                        compareMsg = GPSMsg;
                     }
                 }
                 catch (Exception e)

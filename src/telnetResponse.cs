@@ -158,7 +158,7 @@ namespace elteMex
             int iStartYear = 0;
             string programNum = "";
             DateTime startDate;
-            DateTime baseLine = Convert.ToDateTime("JAN-1-1970");
+            DateTime baseLine = new DateTime(1970, 1, 1);
             DateTime currDateTime = DateTime.UtcNow;
             TimeSpan ts = currDateTime.Subtract(baseLine);
             int currDays = Convert.ToInt32(ts.TotalDays);
@@ -269,10 +269,11 @@ namespace elteMex
 
             // a start day that fell into the previous year is wrapped around
             iTempDaysSkip = iStartDay;
-            // The wrap adds 365, so -4 becomes 361.
+            // The wrap adds the previous year's length, so -4 becomes 361, or 362 after a leap
+            // year.
             if (iTempDaysSkip < 1)
             {
-                iTempDaysSkip = (365 + iTempDaysSkip);
+                iTempDaysSkip = ((DateTime.IsLeapYear(currDateTime.Year - 1) ? 366 : 365) + iTempDaysSkip);
             }
 
             // A program number that is not a non-negative integer is sent as an empty field.
@@ -305,6 +306,7 @@ namespace elteMex
             string tempOption = "";
             string _msgTemp = "";
             int x = 0;  // for loop
+            int _iFrom = 0;  // where the search for the next IAC starts
 
             // CR LF stays CR LF, a lone CR gains an LF, and a lone LF disappears.
             for (x = 0; x < byteCount; x++)
@@ -333,12 +335,13 @@ namespace elteMex
 
             serverMessageIn = _msgTemp;
             
-            // Telnet commands are cut out one at a time and recorded in arrayListOptions. Once no
-            // IAC is left, the remaining text is classified once and the loop ends.
+            // Telnet commands are cut out one at a time and recorded in arrayListOptions; the text
+            // around them stays. Once no IAC is left, the remaining text is classified once and
+            // the loop ends.
             while (_isFinished == false)
             {
                 int tempLength = serverMessageIn.Length;
-                _iAC = serverMessageIn.IndexOf(System.Convert.ToString(IAC));  // if confusing to IAC.ToString()
+                _iAC = serverMessageIn.IndexOf(System.Convert.ToString(IAC), _iFrom);  // if confusing to IAC.ToString()
 
                 if (_iAC > tempLength)  // this is fishy, but fairly straight forward if - just a temporary fix
                 {
@@ -347,35 +350,47 @@ namespace elteMex
 
                 if (_iAC != -1)
                 {
-                    _t = serverMessageIn[_iAC + 1];
+                    // A block that ends right after the IAC has no command byte.
+                    _t = _iAC + 1 < tempLength ? serverMessageIn[_iAC + 1] : '\0';
 
                     if (_t == DO || _t == DONT || _t == WILL || _t == WONT)
                     {
-                        // IAC, verb and option code take three characters. They are kept for
-                        // ArrangeReply and removed from the message.
-                        tempOption = serverMessageIn.Substring(_iAC, 3);
+                        // IAC, verb and option code take three characters, fewer when the block
+                        // ends first. They are kept for ArrangeReply and removed from the message.
+                        tempOption = serverMessageIn.Substring(_iAC, Math.Min(3, tempLength - _iAC));
                         this.arrayListOptions.Add(tempOption);  // typical 255 253 24
-                        string _strTemp = serverMessageIn.Substring(_iAC + 3);
+                        string _strTemp = serverMessageIn.Remove(_iAC, tempOption.Length);
                         serverMessageIn = _strTemp;
                     }
                     else if (_t == IAC)
                     {
-                        serverMessageIn = serverMessageIn.Substring(_iAC + 1);
+                        // An escaped 255 data byte: one 255 stays as data and the search goes on
+                        // after it.
+                        serverMessageIn = serverMessageIn.Remove(_iAC, 1);
+                        _iFrom = _iAC + 1;
                     }
                     else if (_t == SB)
                     {
-                        _iSb = serverMessageIn.IndexOf(System.Convert.ToString(SE));
-                        tempOption = serverMessageIn.Substring(_iAC, _iSb);
+                        // The suboption runs to its SE, or to the end of a block without one.
+                        _iSb = serverMessageIn.IndexOf(System.Convert.ToString(SE), _iAC);
+                        if (_iSb == -1) _iSb = tempLength - 1;
+                        tempOption = serverMessageIn.Substring(_iAC, _iSb - _iAC + 1);
                         this.arrayListOptions.Add(tempOption);
-                        serverMessageIn = serverMessageIn.Substring(_iSb);
+                        serverMessageIn = serverMessageIn.Remove(_iAC, tempOption.Length);
+                    }
+                    else
+                    {
+                        // Any other command (NOP, GA and the like) takes two characters and is
+                        // removed.
+                        serverMessageIn = serverMessageIn.Remove(_iAC, Math.Min(2, tempLength - _iAC));
                     }
                 }
                 else
                 {
                     // Order matters. "failure" is checked first and counts as no data when "no
-                    // data" also appears in any case. Later checks are case-sensitive and the
-                    // first match wins, so text holding both prompts is answered as a login
-                    // prompt.
+                    // data" also appears in any case. "no data" is found in any case; later
+                    // checks are case-sensitive and the first match wins, so text holding both
+                    // prompts is answered as a login prompt.
                     if (serverMessageIn.Length > 0)
                     {
                         // Double line breaks collapse to one before matching.
@@ -393,7 +408,7 @@ namespace elteMex
                                 _isFinished = true;
                             }
                         }
-                        else if (serverMessageIn.IndexOf(_noData) > -1)
+                        else if (serverMessageIn.IndexOf(_noData, StringComparison.OrdinalIgnoreCase) > -1)
                         {
                             arrayListOptions.Add(_noData);
                             _isFinished = true;
@@ -447,7 +462,8 @@ namespace elteMex
         {
             // Entries are examined in order, and the first recognized keyword decides the reply.
             // Setting i to Count stops the loop, and clearing the list drops any telnet options in
-            // it. ArrangeReply therefore runs only when nothing was recognized.
+            // it. ArrangeReply therefore runs only when nothing was recognized, and the list is
+            // cleared after it, so the next block starts with no options.
             isFirstArgosPrompt = false;
             responseCommand = "";  // start over when we receive data
 
@@ -539,6 +555,7 @@ namespace elteMex
             {
                 ArrangeReply((string)arrayListOptions[i]);
             }
+            arrayListOptions.Clear();
 
         }
 
@@ -666,7 +683,7 @@ namespace elteMex
             }
             catch (Exception e)
             {
-                throw new Exception("error:", e.InnerException);
+                throw new Exception("error:", e);
             }
         }
     

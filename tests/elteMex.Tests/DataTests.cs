@@ -26,8 +26,21 @@ namespace elteMex.Tests
             Ui.Get<TextBox>(form, "tbFileWithPath").Text = file;
             var said = Ui.Answering(DialogResult.OK, () => Ui.Click(form, "btnLoadData_Click"));
             Assert.Single(said);
+            lastSaid = said[0];
             return form;
         }
+
+        static string lastSaid;
+
+        // A GPS fix with altitude whose quality byte 2D has the state bit set, then a 4-byte sensor
+        // message whose temperature byte FF is minus one degree.
+        static readonly string[] gpsAndSensor = {
+            "12345 222   2 31 G G 2026-12-10 09:12:44   47.6201  237.6420  0.000 401680130",
+            "      2026-12-10 09:12:44  1   9B 2D ED 54 64 07 44 29",
+            "                               6B 1A 6C 68 2D 5A 03 E0",
+            "                               6B 1A 6C 68 00 02 53 50",
+            "                               00 00 21 34 81 00 00",
+            "      2026-12-10 09:14:00  1   02 A5 FF 58" };
 
         [Fact]
         public void LoadingAFileStoresItsFixesOnceAndWritesTheLogs()
@@ -74,6 +87,50 @@ namespace elteMex.Tests
                     System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
                 }
             }
+        }
+
+        [Fact]
+        public void DecodingKeepsTheSignOfTemperaturesAndTheGpsStateBit()
+        {
+            using (var app = new TestApp())
+            using (Form1 form = loaded(app, gpsAndSensor))
+            {
+                Assert.Equal("-1", Form1._dbInt.buildDataTable("SELECT temperature FROM tbl_sensorData").Rows[0][0]);
+                Assert.Equal("Navigation", Form1._dbInt.buildDataTable("SELECT GPSState FROM tbl_gpsFix").Rows[0][0]);
+
+                // An empty Course cell is left as it is.
+                Ui.Click(form, "lblCheckAll_Click");
+                DataGridView gps = Ui.Get<DataGridView>(form, "dGridGPS");
+                var cell = new DataGridViewCellFormattingEventArgs(gps.Columns["Course"].Index, 0, null, typeof(string), new DataGridViewCellStyle());
+                Ui.Call(form, "dGridGPS_CellFormatting", gps, cell);
+                Assert.Null(cell.Value);
+            }
+        }
+
+        [Fact]
+        public void AFailedSensorInsertIsReportedInsteadOfSuccess()
+        {
+            using (var app = new TestApp())
+            {
+                Form1._dbInt.executeNonQuery("CREATE TRIGGER diskFull BEFORE INSERT ON tbl_sensorData BEGIN SELECT RAISE(ABORT, 'database or disk is full'); END");
+                using (loaded(app, gpsAndSensor))
+                    Assert.Contains("insert4ByteSensorFixes Processing Error", lastSaid);
+            }
+        }
+
+        [Fact]
+        public void ASetFixMessageKeepsNothingOfThePreviousOne()
+        {
+            var fix = new GPSorDopplerFix();
+            fix.fixMessage = "12345 54321 2 4 K 2 2026-11-20 11:02:45 47.605 237.671 0.015 401677790";
+            Assert.Equal("NOAA15", fix.SatelliteName);
+            fix.fixMessage = "12345 54322 1 4";
+            Assert.Equal("No Fix", fix.FixType);
+            Assert.Null(fix.SatelliteName);
+            Assert.Null(fix.LocClassAccuracyDescr);
+            Assert.Null(fix.Latitude);
+            fix.fixMessage = " ";
+            Assert.Null(fix.FixType);
         }
 
         [Fact]

@@ -58,6 +58,7 @@ namespace elteMex.Tests
                 form.Show();
                 addConnection(form, "first", "12345");
                 Assert.Equal(1, TestApp.Count("SELECT COUNT(*) FROM tbl_connection WHERE programNumber = '12345' AND name = 'first' AND username = 'user'"));
+                Assert.Equal(System.DateTime.Today, System.Convert.ToDateTime(Form1._dbInt.buildDataTable("SELECT createDate FROM tbl_connection").Rows[0][0]).Date);
                 TreeView tree = Ui.Get<TreeView>(form, "treeConnections");
                 Assert.Equal("first", tree.Nodes[0].Text);
 
@@ -77,6 +78,21 @@ namespace elteMex.Tests
                 Ui.Answering(DialogResult.Yes, () => Ui.Click(form, "deleteConnection"));
                 Assert.Equal(0, TestApp.Count("SELECT (SELECT COUNT(*) FROM tbl_connection) + (SELECT COUNT(*) FROM tbl_beacon) + (SELECT COUNT(*) FROM tbl_doppler)"));
                 Assert.Empty(tree.Nodes);
+            }
+        }
+
+        [Fact]
+        public void BackupCopiesTheDatabaseOverAFileTheUserAgreesToReplace()
+        {
+            using (var app = new TestApp())
+            using (var form = new Form1())
+            {
+                form.Show();
+                string backup = Path.Combine(app.Dir, "backup.mdb");
+                File.WriteAllText(backup, "older backup");
+                var said = Ui.Answering(DialogResult.Yes, () => Ui.Click(form, "createBackupDatabaseToolStripMenuItem_Click"), backup);
+                Assert.Single(said);
+                Assert.Equal(File.ReadAllBytes(app.DbPath), File.ReadAllBytes(backup));
             }
         }
 

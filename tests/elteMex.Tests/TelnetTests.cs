@@ -24,8 +24,13 @@ namespace elteMex.Tests
                 string counts = "SELECT (SELECT COUNT(*) FROM tbl_beacon) || '/' || (SELECT COUNT(*) FROM tbl_doppler) || '/' || (SELECT COUNT(*) FROM tbl_sensorData)";
                 TextBox display = Ui.Get<TextBox>(form, "tbTelnetDisplay");
 
+                // A centre with no server first; the next sessions go to the centre picked then.
+                prepare(form, "secret");
+                Ui.Get<ComboBox>(form, "cmboArgos").SelectedIndex = 3;
+                Assert.Contains("Telnet Connection Error", Ui.Answering(DialogResult.OK, () => Ui.Click(form, "btnStartTelnet_Click"))[0]);
+
                 prepare(form, "wrong");
-                Ui.Click(form, "btnStartTelnet_Click");
+                Assert.Empty(Ui.Answering(DialogResult.OK, () => Ui.Click(form, "btnStartTelnet_Click")));
                 Assert.Contains("User Authorization Failure - Username or Password Invalid", display.Text);
                 Assert.Equal(0, TestApp.Count("SELECT COUNT(*) FROM tbl_beacon"));
 
@@ -93,6 +98,38 @@ namespace elteMex.Tests
             }
         }
 
+        [Fact]
+        public void OtherTelnetCommandsAndAnEscapedByteAreTakenOutOfTheServerText()
+        {
+            var tnr = new telnetResponse("user", "secret", "last 10 days", "n/a", "12345");
+            // IAC NOP before the login prompt, then an escaped 255 data byte before the password prompt.
+            Assert.Equal("user\r\n", answer(tnr, "\xFF\xF1Username:"));
+            Assert.Equal("secret\r\n", answer(tnr, "\xFF\xFFPassword:"));
+        }
+
+        [Fact]
+        public void TheRequestIsBuiltUnderACultureThatReadsNoEnglishMonth()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ar-SA");
+            try
+            {
+                var tnr = new telnetResponse("user", "secret", "last 10 days", "n/a", "12345");
+                Assert.StartsWith("PRV,12345,DS,", answer(tnr, "ARGOS READY\r\n/"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            }
+        }
+
+        static string answer(telnetResponse tnr, string block)
+        {
+            byte[] bytes = new byte[block.Length];
+            for (int i = 0; i < block.Length; i++) bytes[i] = (byte)block[i];
+            Assert.True(System.Threading.Tasks.Task.Run(() => tnr.translateServerMsg(bytes, bytes.Length)).Wait(5000), "translateServerMsg did not return");
+            return tnr.ResponseCommand;
+        }
+
         static void prepare(Form1 form, string password)
         {
             TreeView tree = Ui.Get<TreeView>(form, "treeConnections");
@@ -100,6 +137,7 @@ namespace elteMex.Tests
             {
                 TestApp.AddConnection("12345");
                 Form1._dbInt.executeNonQuery("INSERT INTO tbl_argos (argosConnection) VALUES ('127.0.0.1')");
+                Form1._dbInt.executeNonQuery("INSERT INTO tbl_argos (argosConnection) VALUES ('127.0.0.2')");
                 Ui.Call(form, "initDataTableFills");
             }
             tree.SelectedNode = tree.Nodes[0];

@@ -113,9 +113,10 @@ namespace elteMex.Tests
         }
 
         /// <summary>
-        /// Runs action and answers every message box it opens with answer; returns their texts.
+        /// Runs action and answers every message box it opens with answer, and a file dialog with
+        /// fileName; returns the message boxes' texts.
         /// </summary>
-        public static List<string> Answering(DialogResult answer, Action action)
+        public static List<string> Answering(DialogResult answer, Action action, string fileName = null)
         {
             var texts = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -123,6 +124,17 @@ namespace elteMex.Tests
             {
                 foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
                 {
+                    if (fileName != null && f.GetType().Name == "DialogForm")
+                    {
+                        // Mono's file dialog: its editable file name box, then its Save or Open button,
+                        // clicked after this tick so that the tick can answer the overwrite prompt.
+                        foreach (Control c in f.Controls)
+                            if (c is ComboBox && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown) c.Text = fileName;
+                        foreach (Control c in f.Controls)
+                            if (c is Button && (c.Text == "Save" || c.Text == "Open")) f.BeginInvoke((MethodInvoker)((Button)c).PerformClick);
+                        fileName = null;
+                        continue;
+                    }
                     if (!f.GetType().Name.Contains("MessageBox")) continue;
                     texts.Add(Text(f));
                     f.DialogResult = answer;
