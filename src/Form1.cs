@@ -130,11 +130,11 @@ namespace elteMex
                 btnGPStoCSV.Text = str;
                 btnSensortoCVS.Text = str;
             }
-            string functionReturnValue = elteMex.Properties.Settings.Default.logFilePath;
+            string logFilePath = elteMex.Properties.Settings.Default.logFilePath;
 
             // On first run with no log path, C:\ is stored as a default and the path dialog is
             // shown.
-            if (string.IsNullOrEmpty(functionReturnValue))
+            if (string.IsNullOrEmpty(logFilePath))
             {
                 elteMex.Properties.Settings.Default.logFilePath = @"C:\";
                 frmLogFilePath frm = new frmLogFilePath(false);
@@ -286,15 +286,15 @@ namespace elteMex
 
         public void changeDatabaseToolAction()
         {
-            var _with3 = new SaveFileDialog();
-            _with3.Filter = _dbInt.isEnglish ? "MDB Microsoft Access|*.mdb" : "MDB Microsoft Access|*.mdb";
-            _with3.Title = _dbInt.isEnglish ? "Select an MDB File" : "Select an MDB File";
-            _with3.InitialDirectory = "c:\\";
-            _with3.OverwritePrompt = false;
+            var saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = _dbInt.isEnglish ? "MDB Microsoft Access|*.mdb" : "MDB Microsoft Access|*.mdb";
+            saveFileDialog.Title = _dbInt.isEnglish ? "Select an MDB File" : "Select an MDB File";
+            saveFileDialog.InitialDirectory = "c:\\";
+            saveFileDialog.OverwritePrompt = false;
 
-            if (_with3.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
-                initDb(_with3.FileName);
+                initDb(saveFileDialog.FileName);
             }
         }
 
@@ -1901,18 +1901,18 @@ namespace elteMex
             }
             catch
             {
-                SaveFileDialog _with3 = new SaveFileDialog();
-                _with3.Filter = "Excel file|*.xls";
-                _with3.Title = "Save a Excel File";
-                _with3.OverwritePrompt = true;
+                SaveFileDialog saveFileDialog = new SaveFileDialog();
+                saveFileDialog.Filter = "Excel file|*.xls";
+                saveFileDialog.Title = "Save a Excel File";
+                saveFileDialog.OverwritePrompt = true;
 
-                if (_with3.ShowDialog() == DialogResult.OK)
+                if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     DataSet data = new DataSet();
                     DataTable dt = new DataTable();
                     dt = dGridDoppler.DataSource as DataTable;
                     data.Tables.Add(dt.Copy());
-                    dbInterface.exportToExcel(data, _with3.FileName);
+                    dbInterface.exportToExcel(data, saveFileDialog.FileName);
                 }
             }
         }
@@ -1924,10 +1924,10 @@ namespace elteMex
 
         private void btnSensortoXLS_Click(object sender, EventArgs e)
         {
-            SaveFileDialog _with3 = new SaveFileDialog();
-            _with3.Filter = "Excel file|*.xls";
-            _with3.Title = "Save a Excel File";
-            _with3.OverwritePrompt = true;
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "Excel file|*.xls";
+            saveFileDialog.Title = "Save a Excel File";
+            saveFileDialog.OverwritePrompt = true;
             try
             {
                 _dbInt.Export2Excel(dGridSensor, true);
@@ -1935,13 +1935,13 @@ namespace elteMex
             catch
             {
               
-                if (_with3.ShowDialog() == DialogResult.OK)
+                if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     DataSet data = new DataSet();
                     DataTable dt = new DataTable();
                     dt = dGridSensor.DataSource as DataTable;
                     data.Tables.Add(dt.Copy());
-                    dbInterface.exportToExcel(data, _with3.FileName);
+                    dbInterface.exportToExcel(data, saveFileDialog.FileName);
                 }
             }
         }
@@ -1959,18 +1959,18 @@ namespace elteMex
             }
             catch
             {
-                SaveFileDialog _with3 = new SaveFileDialog();
-                _with3.Filter = "Excel file|*.xls";
-                _with3.Title = "Save a Excel File";
-                _with3.OverwritePrompt = true;
+                SaveFileDialog saveFileDialog = new SaveFileDialog();
+                saveFileDialog.Filter = "Excel file|*.xls";
+                saveFileDialog.Title = "Save a Excel File";
+                saveFileDialog.OverwritePrompt = true;
             
-                if (_with3.ShowDialog() == DialogResult.OK)
+                if (saveFileDialog.ShowDialog() == DialogResult.OK)
                 {
                     DataSet data = new DataSet();
                     DataTable dt = new DataTable();
                     dt = dGridGPS.DataSource as DataTable;
                     data.Tables.Add(dt.Copy());
-                    dbInterface.exportToExcel(data, _with3.FileName);
+                    dbInterface.exportToExcel(data, saveFileDialog.FileName);
                 }
             }
         }
@@ -2435,15 +2435,15 @@ namespace elteMex
 
         private void createBackupDatabaseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveFileDialog _with3 = new SaveFileDialog();
-            _with3.Filter = "MDB Microsoft Access|*.mdb";
-            _with3.Title = "Save a MDB File";
-            _with3.OverwritePrompt = true;
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "MDB Microsoft Access|*.mdb";
+            saveFileDialog.Title = "Save a MDB File";
+            saveFileDialog.OverwritePrompt = true;
 
-            if (_with3.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // The current database file is copied as it stands on disk.
-                System.IO.File.Copy(_dbInt.databasePath(), _with3.FileName, true);
+                System.IO.File.Copy(_dbInt.databasePath(), saveFileDialog.FileName, true);
             }
         }
 
@@ -2455,19 +2455,19 @@ namespace elteMex
         public void createNewDatabaseInt()
         {
             string templDBFile = Application.StartupPath + @"\eltemex.mxx";
-            SaveFileDialog _with3 = new SaveFileDialog();
-            _with3.Filter = "MDB Microsoft Access|*.mdb";
-            _with3.Title = "Set Location of PTT Tracker Database";
-            _with3.InitialDirectory = "c:\\";
-            _with3.OverwritePrompt = true;
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            saveFileDialog.Filter = "MDB Microsoft Access|*.mdb";
+            saveFileDialog.Title = "Set Location of PTT Tracker Database";
+            saveFileDialog.InitialDirectory = "c:\\";
+            saveFileDialog.OverwritePrompt = true;
 
-            if (_with3.ShowDialog() == DialogResult.OK)
+            if (saveFileDialog.ShowDialog() == DialogResult.OK)
             {
                 // The template database is copied over any existing file of the chosen name before
                 // the app switches to it.
-                System.IO.File.Copy(templDBFile, _with3.FileName, true);
-                _dbInt.changeDBprovider(_with3.FileName);
-                initDb(_with3.FileName);
+                System.IO.File.Copy(templDBFile, saveFileDialog.FileName, true);
+                _dbInt.changeDBprovider(saveFileDialog.FileName);
+                initDb(saveFileDialog.FileName);
             }
         }
 
