@@ -205,14 +205,14 @@ namespace elteMex
 
             // The checksum covers a leading E0 byte plus the 12 data bytes, XORed byte by byte.
             // Example: bytes E0, 01, 02 give a running XOR of E3.
-            string strTemp3 = "E0" + sTOM + sAlti + sAltErrEst;
+            string chkString = "E0" + sTOM + sAlti + sAltErrEst;
 
             string sBuildCheck = string.Empty;
             int oCheckSum = Int32.Parse(sChecksum, System.Globalization.NumberStyles.AllowHexSpecifier, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
             int oChecking = 0;
-            for (int i = 0; i < strTemp3.Length; i += 2)
+            for (int i = 0; i < chkString.Length; i += 2)
             {
-                sBuildCheck = strTemp3.Substring(i, 2);
+                sBuildCheck = chkString.Substring(i, 2);
                 oChecking ^= Int32.Parse(sBuildCheck, System.Globalization.NumberStyles.AllowHexSpecifier, System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
             }
 
@@ -231,17 +231,15 @@ namespace elteMex
         /// </summary>
         public String XORByteArray(String sHexValue)
         {
-            string _t1 = "";
-            string _t2 = "";
-            string _t3;
-            _t1 = sHexValue.Substring(0, 2);
+            string s1 = "";
+            string s2 = "";
+            s1 = sHexValue.Substring(0, 2);
             for (int i = 2; i < sHexValue.Length; i += 2)
             {
-                _t2 = sHexValue.Substring(i, 2);
-                _t3 = XOR_Hex_Strings(_t1, _t2);
-                _t1 = _t3;
+                s2 = sHexValue.Substring(i, 2);
+                s1 = XOR_Hex_Strings(s1, s2);
             }
-            return _t1;
+            return s1;
 
         }
 

@@ -647,9 +647,9 @@ namespace elteMex
 
             string sLastByte = "";
             string s1stByte = "";
-            string s10thByte = "";
-            string s14thByte = "";
-            string s18thByte = "";
+            string s5thByte = "";
+            string s9thByte = "";
+            string s13thByte = "";
             string sRestOfMsg = "";
             
             if (inVal.Length == 62)
@@ -690,9 +690,9 @@ namespace elteMex
 
                 s1stByte = inVal.Substring(30, 2);
                 sLastByte = inVal.Substring(58, 2);
-                s10thByte = inVal.Substring(38, 2);
-                s14thByte = inVal.Substring(46, 2);
-                s18thByte = inVal.Substring(54, 2);
+                s5thByte = inVal.Substring(38, 2);
+                s9thByte = inVal.Substring(46, 2);
+                s13thByte = inVal.Substring(54, 2);
 
                 // The altitude test runs first, but it cannot overlap the sensor test because each
                 // needs a different first byte of the remainder. Any remainder that matches
@@ -723,7 +723,7 @@ namespace elteMex
                     }
                 }
 
-                else if (s1stByte == "00" && s10thByte == "01" && s14thByte == "02" && s18thByte == "03")
+                else if (s1stByte == "00" && s5thByte == "01" && s9thByte == "02" && s13thByte == "03")
                 {
                     // 2 gives "GPS_Sensor".
                     sMessageType = thisMessageType(2);
