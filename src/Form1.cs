@@ -99,8 +99,6 @@ namespace elteMex
             KeyPreview = true;
 
             OperatingSystem sysInfo = Environment.OSVersion;
-            string ic = System.Globalization.CultureInfo.CurrentCulture.DisplayName;
-
             //Check for Regional setting & assign to global bool.  used for CSV export
             _isEnglish = System.Globalization.CultureInfo.CurrentCulture.DisplayName.Contains("English");
             //share with dbInt class
@@ -1439,14 +1437,8 @@ namespace elteMex
                     foreach (SensorPosition posx in litloc)
                     {
                         sPos = posx;
-                        double lon = 0;
-                        double lat = 0;
-
-                        lon = 0;
-                        lon = sPos.lon;
-
-                        lat = 0;
-                        lat = sPos.lat;
+                        double lon = sPos.lon;
+                        double lat = sPos.lat;
 
                         //Add the points to geoms
                         p2 = new SharpMap.Geometries.Point(lon, lat);
@@ -1532,14 +1524,8 @@ namespace elteMex
                     foreach (SensorPosition posx in litloc)
                     {
                         sPos = posx;
-                        double lon = 0;
-                        double lat = 0;
-
-                        lon = 0;
-                        lon = sPos.lon;
-
-                        lat = 0;
-                        lat = sPos.lat;
+                        double lon = sPos.lon;
+                        double lat = sPos.lat;
                         
                         //Add the points to geoms
                         p2Dop = new SharpMap.Geometries.Point(lon, lat);
@@ -2056,7 +2042,6 @@ namespace elteMex
             try
             {
                 ipHostInfo = Dns.GetHostEntry(_serverName);
-                String[] aliases = ipHostInfo.Aliases;
                 IPAddress[] ipAddr = ipHostInfo.AddressList;
 
                 // The last-access label text goes to the response builder with the credentials and
@@ -2142,8 +2127,7 @@ namespace elteMex
                                 byte[] arr1 = new byte[curTelnetResponseCommand.Length];
                                 for (int cha = 0; cha < curTelnetResponseCommand.Length; cha++)
                                 {
-                                    byte singleByteVal = System.Convert.ToByte(curTelnetResponseCommand[cha]);
-                                    arr1[cha] = singleByteVal;
+                                    arr1[cha] = System.Convert.ToByte(curTelnetResponseCommand[cha]);
                                 }
                                 s.Send(arr1);
                             }

@@ -104,10 +104,9 @@ namespace elteMex
             MessagesCommonLibrary MCL = new MessagesCommonLibrary();
             try
             {
-                // The two hex digits are parsed to an int, turned into text and then into a byte,
-                // so any value 0x00 to 0xFF fits; non-hex input throws FormatException, caught
-                // below, leaving every field empty.
-                byte bGPSQualityMessage = Convert.ToByte(int.Parse(inVal, System.Globalization.NumberStyles.HexNumber).ToString());
+                // The two hex digits are parsed to a byte, so any value 0x00 to 0xFF fits; non-hex
+                // input throws FormatException, caught below, leaving every field empty.
+                byte bGPSQualityMessage = Convert.ToByte(int.Parse(inVal, System.Globalization.NumberStyles.HexNumber));
                 // GetBits takes (byte, offset, count): FOM is the upper four bits, satellite count
                 // bits 1 to 3 and the state bit 0.
                 sFOM = MCL.GetBits(bGPSQualityMessage, 4, 4).ToString();

@@ -280,9 +280,8 @@ namespace elteMex
                                 this.dLat = Convert.ToDecimal(sArrMsgToTranslate[8], npInfo);
                                 this.sLat = this.dLat.ToString(npInfo);
                             }
-                            catch (Exception e)
+                            catch
                             {
-                                string s = e.Message;
                                 this.dLat = 0;
                                 this.sLat = "0";
                             }
@@ -294,12 +293,11 @@ namespace elteMex
 	                                npInfo.NumberDecimalSeparator = ".";
 	                                this.dLon = Convert.ToDecimal(sArrMsgToTranslate[9], npInfo);
 
-	                                decimal n360 = 360;
 	                                // This maps 0..360 east longitudes onto -180..180, so 200.5
 	                                // becomes -159.5. Exactly 180 is left as 180, and other values
 	                                // are not range-checked.
 	                                if (this.dLon > 180)
-	                                    this.dLon -= n360;
+	                                    this.dLon -= 360;
 
 	                                this.sLon = this.dLon.ToString(npInfo);
 	                            }

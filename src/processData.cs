@@ -509,8 +509,6 @@ namespace elteMex
             bool retVal = true;
             // PttGUID carries the beacon for later hex lines; it stays empty until a fix line
             // resolves a beacon, so hex lines before that are ignored.
-            char sp = Convert.ToChar(" ");
-            char cm = Convert.ToChar(",");
             char[] whiteSpace = new char[] { ' ', ',' };
 
             string[] words;

@@ -151,11 +151,9 @@ namespace elteMex
             bool hasError = false;
             MessagesCommonLibrary cm = new MessagesCommonLibrary();
 
-            int dSkip = 0;
             int iStartDay = 0;  // requested start date for Argos Commands reception
             int iStartHour = 0;
             int iTempDaysSkip = 0;
-            int iStartYear = 0;
             string programNum = "";
             DateTime startDate;
             DateTime baseLine = new DateTime(1970, 1, 1);
@@ -316,7 +314,7 @@ namespace elteMex
                 switch (_t)
                 {
                     case '\r':  // carriage return
-                        _msgTemp = _msgTemp + System.Convert.ToString("\r\n");
+                        _msgTemp = _msgTemp + "\r\n";
                         break;
                     case '\n':  // line feed
                         break;
@@ -324,13 +322,6 @@ namespace elteMex
                         _msgTemp = _msgTemp + System.Convert.ToString(_t);
                         break;
                 }
-            }
-
-            int len = _msgTemp.Length;
-            byte[] arrayTest = new byte[len];
-            for (x = 0; x < len; x++)
-            {
-                arrayTest[x] = System.Convert.ToByte(_msgTemp[x]);  // Terminal Network Protocal Commands
             }
 
             serverMessageIn = _msgTemp;
@@ -359,8 +350,7 @@ namespace elteMex
                         // ends first. They are kept for ArrangeReply and removed from the message.
                         tempOption = serverMessageIn.Substring(_iAC, Math.Min(3, tempLength - _iAC));
                         this.arrayListOptions.Add(tempOption);  // typical 255 253 24
-                        string _strTemp = serverMessageIn.Remove(_iAC, tempOption.Length);
-                        serverMessageIn = _strTemp;
+                        serverMessageIn = serverMessageIn.Remove(_iAC, tempOption.Length);
                     }
                     else if (_t == IAC)
                     {
